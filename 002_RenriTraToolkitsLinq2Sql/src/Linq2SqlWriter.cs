@@ -1,4 +1,4 @@
-using RenriTra.Toolkits.DbExtractor.LocalModels;
+using RenriTra.Toolkits;
 using System;
 using System.IO;
 using System.Linq;
