@@ -1,5 +1,3 @@
-using System;
-
 namespace RenriTra.Toolkits.EntitiesGen
 {
     /// <summary>
