@@ -99,4 +99,16 @@ public class Linq2SqlWriterTests
 
         Assert.Contains("public partial class Line : EntityBase\n", Write(model));
     }
+
+    [Fact]
+    public void MapsNullableValueTypesAndBinary()
+    {
+        var model = new DataTableModel { Name = "Item" };
+        model.Columns.Add(new DataColumnModel { Name = "Price", DataType = "Decimal", AllowDBNull = true });
+        model.Columns.Add(new DataColumnModel { Name = "Photo", DataType = "Byte[]", AllowDBNull = true });
+
+        var code = Write(model);
+        Assert.Contains("public decimal? Price\n", code);
+        Assert.Contains("public byte[] Photo\n", code);
+    }
 }

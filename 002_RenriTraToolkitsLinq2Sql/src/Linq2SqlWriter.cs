@@ -167,8 +167,10 @@ namespace RenriTra.Toolkits.Linq2Sql
                     type = "long";
                     break;
                 case "string":
-                case "byte[]":
                     type = "string";
+                    break;
+                case "byte[]":
+                    type = "byte[]";
                     break;
                 case "char":
                     type = "char";
@@ -197,9 +199,16 @@ namespace RenriTra.Toolkits.Linq2Sql
 
             if (column.AllowDBNull)
             {
-                switch (dataType)
+                switch (type)
                 {
-                    case "datetime":
+                    case "int":
+                    case "long":
+                    case "char":
+                    case "bool":
+                    case "decimal":
+                    case "double":
+                    case "DateTime":
+                    case "Guid":
                         type += "?";
                         break;
                 }
