@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for the tool's SQL Server database: starts this machine's PostgreSQL (installs it
 # when missing) and creates the sample database of sample.sql anew, with the login that
-# 003_RenriTraToolkitsEntitiesGen/EntitiesGen.config uses.
+# RenriTra.Toolkits.EntitiesGen/EntitiesGen.config uses.
 set -e
 cd "$(dirname "$0")"
 command -v pg_ctlcluster >/dev/null || { apt-get update && apt-get install -y postgresql; }
