@@ -125,9 +125,9 @@ namespace RenriTra.Toolkits.Linq2Sql
 
         private string GetClassName(DataTableModel model)
         {
-            string className = model.Name + " : EntityBase";
+            string className = model.Name + " : " + baseClass;
             if (model.Columns.Where(c => c.AutoIncrement && c.Name == "ID").Count() > 0)
-                className += ", IEntity";
+                className += ", " + baseInterface;
 
             return className;
         }
@@ -135,9 +135,9 @@ namespace RenriTra.Toolkits.Linq2Sql
         private string GetField(DataColumnModel column)
         {
             string field = "private";
-            field += " ";
+            field += blank;
             field += this.GetDotNetType(column);
-            field += " ";
+            field += blank;
             field += this.GetFieldName(column);
             field += ";";
             return field;
