@@ -10,8 +10,8 @@ namespace RenriTra.Toolkits.EntitiesGen
             // Relative path resolves against the current working directory, so the tool must be
             // run from the folder holding the config.
             ConfigModel cfg = schema.LoadFromConfig("EntitiesGen.config");
-            IEntitiesGenerator genr = new EntitiesGenerator();
-            genr.GenerateCode(cfg.WriterType, cfg.Database, cfg.SingleFile);
+            IEntitiesGenerator generator = new EntitiesGenerator();
+            generator.GenerateCode(cfg.WriterType, cfg.Database, cfg.SingleFile);
 
             Console.WriteLine("continues...");
             // Console.Read blocks until input so the console window stays open after generation.
